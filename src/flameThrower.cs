@@ -1,0 +1,62 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class flameThrower : MonoBehaviour
+{
+	public GameObject fflame;
+
+	public int ammo;
+
+	public int totalAmmo;
+
+	public int ammoPerClip;
+
+	public flameThrower()
+	{
+	}
+
+	public virtual void Update()
+	{
+		if (Input.GetButton("Fire1"))
+		{
+			// Each frame the button is held and ammo remains, one unit is spent.
+			if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(((gameManager)RuntimeServices.Coerce(GameObject.Find("gameManager").GetComponent(typeof(gameManager)), typeof(gameManager))), "gamePaused"), false) && ammo >= 1)
+			{
+				fflame.particleEmitter.emit = true;
+				checked
+				{
+					ammo--;
+				}
+			}
+		}
+		else
+		{
+			fflame.particleEmitter.emit = false;
+			checked
+			{
+				ammo++;
+				totalAmmo--;
+			}
+		}
+	}
+
+	public virtual void OnGUI()
+	{
+		bool flag = true;
+		if (gameObject.active == flag)
+		{
+			checked
+			{
+				GUI.Label(new Rect(Screen.width - 70, Screen.height - 50, 100f, 50f), ammo.ToString() + " / ");
+				GUI.Label(new Rect(Screen.width - 50, Screen.height - 50, 100f, 50f), totalAmmo.ToString());
+			}
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
