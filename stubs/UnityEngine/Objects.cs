@@ -12,7 +12,8 @@ namespace UnityEngine
 		static int count;
 		internal readonly int id = ++count;
 		internal bool destroyed;
-		public string name;
+
+		public virtual string name { get; set; }
 
 		// As in Unity, a destroyed object compares equal to null.
 		public static bool operator ==(Object a, Object b)
@@ -79,7 +80,6 @@ namespace UnityEngine
 		{
 			var component = (Component)Activator.CreateInstance(type);
 			component.gameObject = this;
-			component.name = name;
 			components.Add(component);
 			return component;
 		}
@@ -146,6 +146,7 @@ namespace UnityEngine
 	public class Component : Object
 	{
 		public GameObject gameObject { get; internal set; }
+		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public Transform transform { get { return gameObject.transform; } }
 		public Animation animation { get { return gameObject.animation; } }
 		public Camera camera { get { return gameObject.camera; } }
