@@ -35,9 +35,8 @@ public class Player_Shoot : MonoBehaviour
 				bloodAmmount = UnityEngine.Random.Range(1, 4);
 				for (int i = 0; i <= bloodAmmount; i = 1 + i)
 				{
-					// Yields 0 to 13 while the array set up in the constructor has 13 slots, so
-					// the top value indexes past the end.
-					bloodNumber = UnityEngine.Random.Range(0, 14);
+					// Any slot of the array set up in the constructor, 0 to 12.
+					bloodNumber = UnityEngine.Random.Range(0, bloodSpurts.Length);
 					UnityEngine.Object.Instantiate(bloodSpurts[bloodNumber], hitInfo.point, Quaternion.FromToRotation(Vector3.up, hitInfo.normal));
 				}
 			}

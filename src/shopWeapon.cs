@@ -132,17 +132,16 @@ public class shopWeapon : MonoBehaviour
 	public virtual void Update()
 	{
 		bool flag = true;
-		// Cash is copied from playerManager every frame, so deductions made in OnGUI are
-		// overwritten on the next Update unless written back elsewhere.
+		// Cash is copied from playerManager every frame; OnGUI writes each deduction back to it.
 		cash = RuntimeServices.UnboxInt32(UnityRuntimeServices.GetProperty(((playerManager)RuntimeServices.Coerce(player.GetComponent(typeof(playerManager)), typeof(playerManager))), "cash"));
-		// Being within 3 units sets inRange; nothing here ever clears it, so once set it stays
-		// set.
+		// Being within 3 units sets inRange; moving away clears it.
 		if (!(Vector3.Distance(playerGame.position, transform.position) >= 3))
 		{
 			inRange = true;
 		}
 		else if (!(Vector3.Distance(playerGame.position, transform.position) <= 3))
 		{
+			inRange = false;
 			shopOn = false;
 			GameObject.Find("gameManager").SendMessage("ResumeGame");
 			Screen.lockCursor = true;
@@ -258,7 +257,7 @@ public class shopWeapon : MonoBehaviour
 					GUI.Box(new Rect((float)220, (float)110, (float)270, (float)160), string.Empty + weapon2desc);
 					if (GUI.Button(new Rect((float)320, (float)280, (float)80, (float)20), "Buy") && RuntimeServices.EqualityOperator(haveWeapon2, 0) && cash >= 400)
 					{
-						cash -= 400;
+						player.GetComponent<playerManager>().cash = cash -= 400;
 						haveWeapon2 = 1;
 						int num = 0;
 						// Looks for the first empty slot from index 1 up, skipping slot 0; the
@@ -278,7 +277,7 @@ public class shopWeapon : MonoBehaviour
 					}
 					if (GUI.Button(new Rect((float)410, (float)280, (float)80, (float)20), "Ammo") && cash >= 50)
 					{
-						cash -= 50;
+						player.GetComponent<playerManager>().cash = cash -= 50;
 						haveWeapon2ammo++;
 						// One purchase adds ten clips, e.g. 30 rounds with ammoPerClip 3.
 						RuntimeServices.SetProperty(crossBowScript, "totalAmmo", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(crossBowScript, "totalAmmo"), RuntimeServices.InvokeBinaryOperator("op_Multiply", UnityRuntimeServices.GetProperty(crossBowScript, "ammoPerClip"), 10)));
@@ -289,7 +288,7 @@ public class shopWeapon : MonoBehaviour
 					GUI.Box(new Rect((float)220, (float)110, (float)270, (float)160), string.Empty + weapon3desc);
 					if (GUI.Button(new Rect((float)320, (float)280, (float)80, (float)20), "Buy") && RuntimeServices.EqualityOperator(haveWeapon3, 0) && cash >= 500)
 					{
-						cash -= 500;
+						player.GetComponent<playerManager>().cash = cash -= 500;
 						haveWeapon3 = 1;
 						int num2 = 0;
 						while (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThanOrEqual", num2, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(playerWeaponScript, "weaponsList"), "length"))))
@@ -305,7 +304,7 @@ public class shopWeapon : MonoBehaviour
 					}
 					if (GUI.Button(new Rect((float)410, (float)280, (float)80, (float)20), "Ammo") && cash >= 50)
 					{
-						cash -= 50;
+						player.GetComponent<playerManager>().cash = cash -= 50;
 						haveWeapon3ammo++;
 						// One purchase adds a single tank of ammoPerClip units to the reserve.
 						RuntimeServices.SetProperty(flamerScript, "totalAmmo", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(flamerScript, "totalAmmo"), UnityRuntimeServices.GetProperty(flamerScript, "ammoPerClip")));
@@ -316,7 +315,7 @@ public class shopWeapon : MonoBehaviour
 					GUI.Box(new Rect((float)220, (float)110, (float)270, (float)160), string.Empty + weapon4desc);
 					if (GUI.Button(new Rect((float)320, (float)280, (float)80, (float)20), "Buy") && RuntimeServices.EqualityOperator(haveWeapon4, 0) && cash >= 40)
 					{
-						cash -= 40;
+						player.GetComponent<playerManager>().cash = cash -= 40;
 						haveWeapon4 = 1;
 						int num3 = 0;
 						while (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThanOrEqual", num3, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(playerWeaponScript, "weaponsList"), "length"))))
@@ -336,7 +335,7 @@ public class shopWeapon : MonoBehaviour
 					GUI.Box(new Rect((float)220, (float)110, (float)270, (float)160), string.Empty + weapon5desc);
 					if (GUI.Button(new Rect((float)320, (float)280, (float)80, (float)20), "Buy") && RuntimeServices.EqualityOperator(haveWeapon5, 0) && cash >= 100)
 					{
-						cash -= 100;
+						player.GetComponent<playerManager>().cash = cash -= 100;
 						haveWeapon5 = 1;
 						int num4 = 0;
 						while (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThanOrEqual", num4, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(playerWeaponScript, "weaponsList"), "length"))))
@@ -352,7 +351,7 @@ public class shopWeapon : MonoBehaviour
 					}
 					if (GUI.Button(new Rect((float)410, (float)280, (float)80, (float)20), "Ammo") && cash >= 50)
 					{
-						cash -= 50;
+						player.GetComponent<playerManager>().cash = cash -= 50;
 						haveWeapon5ammo++;
 						RuntimeServices.SetProperty(pistolScript, "totalAmmo", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(pistolScript, "totalAmmo"), UnityRuntimeServices.GetProperty(pistolScript, "ammoPerClip")));
 					}
@@ -362,7 +361,7 @@ public class shopWeapon : MonoBehaviour
 					GUI.Box(new Rect((float)220, (float)110, (float)270, (float)160), string.Empty + weapon6desc);
 					if (GUI.Button(new Rect((float)320, (float)280, (float)80, (float)20), "Buy") && RuntimeServices.EqualityOperator(haveWeapon6, 0) && cash >= 200)
 					{
-						cash -= 200;
+						player.GetComponent<playerManager>().cash = cash -= 200;
 						haveWeapon6 = 1;
 						int num5 = 0;
 						while (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThanOrEqual", num5, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(playerWeaponScript, "weaponsList"), "length"))))
@@ -379,7 +378,7 @@ public class shopWeapon : MonoBehaviour
 					}
 					if (GUI.Button(new Rect((float)410, (float)280, (float)80, (float)20), "Ammo") && cash >= 50)
 					{
-						cash -= 50;
+						player.GetComponent<playerManager>().cash = cash -= 50;
 						haveWeapon6ammo++;
 						// Each purchase adds one clip to the reserve.
 						RuntimeServices.SetProperty(tommyGunScript, "totalAmmo", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(tommyGunScript, "totalAmmo"), UnityRuntimeServices.GetProperty(tommyGunScript, "ammoPerClip")));

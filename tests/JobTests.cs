@@ -101,6 +101,18 @@ public class JobTests
 	}
 
 	[Fact]
+	public void EveryShotOnAZombieThrowsBloodFromItsOwnSpurts()
+	{
+		Play.Quiet();
+		Play.Zombie(0, 8);
+		Engine.Frame();
+		var shooter = Play.Get<Player_Shoot>("Main Camera");
+		for (int i = 0; i < 60; i++)
+			shooter.Shoot();
+		Assert.Equal("zombie(Clone)", shooter.targetedObject.name);
+	}
+
+	[Fact]
 	public void CrossbowArrowKillsAndCarriesAZombieAndSticksInAWall()
 	{
 		Play.Quiet();
