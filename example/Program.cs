@@ -81,6 +81,7 @@ public static class Program
 				break;
 			case "show": Engine.ScreenLines.ForEach(Console.WriteLine); break;
 			case "inspect":
+				Console.WriteLine(rest + " at " + Named(rest).transform.position);
 				foreach (var script in Engine.Scripts(Named(rest)))
 					foreach (var field in script.GetType().GetFields().Where(f => f.DeclaringType == script.GetType()))
 						Console.WriteLine(script.GetType().Name + "." + field.Name + " = " + Show(field.GetValue(script)));

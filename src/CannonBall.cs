@@ -33,7 +33,7 @@ public class CannonBall : MonoBehaviour
     public CannonBall()
     {
         this.Name = "Anonymous";
-        this.URL = "http://203.0.113.10/~gameuser/GameFiles/CheckBabyScore.php";
+        this.URL = Environment.GetEnvironmentVariable("SCORE_URL") ?? "http://203.0.113.10/~gameuser/GameFiles/CheckBabyScore.php";
         hash = "FORM_HASH_PLACEHOLDER";
     }
 
