@@ -10,13 +10,13 @@ public class playerWeapon : MonoBehaviour {
 	public int[] weaponsList = new int[6];
 	// By weapon number: 0 bat, 1 katana, 2 crossbow, 3 flamethrower, 4 pistol, 5 tommy gun.
 	public GameObject[] weapons = new GameObject[6];
-	public int weaponNow;
+	private int weaponNow;
 
 	public void Start () {
 		TakeSlot(0);
 	}
 
-	public void TakeSlot (int slot) {
+	void TakeSlot (int slot) {
 		weaponNow = weaponsList[slot];
 		for (int i = 0; i < weapons.Length; i++) {
 			weapons[i].SetActiveRecursively(i == weaponNow);
