@@ -152,7 +152,6 @@ namespace UnityEngine
 		public Camera camera { get { return gameObject.camera; } }
 		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 		public Collider collider { get { return gameObject.collider; } }
-		public ParticleEmitter particleEmitter { get { return gameObject.particleEmitter; } }
 
 		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 
