@@ -47,7 +47,6 @@ namespace UnityEngine
 				return;
 			foreach (var gameObject in scene.ToArray())
 				Destroyed(gameObject);
-			scene.Clear();
 			coroutines.Clear();
 			Physics.Reset();
 			scenes[name]();
@@ -122,7 +121,6 @@ namespace UnityEngine
 				{
 					gameObject.transform.parent = null;
 					Destroyed(gameObject);
-					scene.Remove(gameObject);
 				}
 				else if (obj is Component component)
 				{
@@ -139,15 +137,14 @@ namespace UnityEngine
 			Input.up.Clear();
 		}
 
+		// Marks the object and its children destroyed and takes them out of the scene.
 		static void Destroyed(GameObject gameObject)
 		{
 			gameObject.destroyed = true;
 			gameObject.components.ForEach(c => c.destroyed = true);
+			scene.Remove(gameObject);
 			foreach (Transform child in gameObject.transform)
-			{
 				Destroyed(child.gameObject);
-				scene.Remove(child.gameObject);
-			}
 		}
 
 		// Calls the message on every enabled script of the active objects, in creation order, Start first.
@@ -190,10 +187,12 @@ namespace UnityEngine
 				Exception inner = e;
 				while (inner is TargetInvocationException && inner.InnerException != null)
 					inner = inner.InnerException;
-				Console.Error.WriteLine(inner.GetType().Name + ": " + inner.Message + " (" + method.DeclaringType.Name + "." + method.Name + ")");
+				Log(inner, method.DeclaringType.Name + "." + method.Name);
 				return null;
 			}
 		}
+
+		static void Log(Exception e, string where) { Console.Error.WriteLine(e.GetType().Name + ": " + e.Message + " (" + where + ")"); }
 
 		// Runs the coroutine to its next yield; false once it has ended.
 		internal static bool Resume(Coroutine coroutine)
@@ -205,7 +204,7 @@ namespace UnityEngine
 			}
 			catch (Exception e)
 			{
-				Console.Error.WriteLine(e.GetType().Name + ": " + e.Message + " (" + coroutine.owner.GetType().Name + " coroutine)");
+				Log(e, coroutine.owner.GetType().Name + " coroutine");
 				return false;
 			}
 			coroutine.frame = frame;

@@ -60,7 +60,7 @@ namespace UnityEngine
 
 		static (int, int) Pair(Collider a, Collider b) { return a.id < b.id ? (a.id, b.id) : (b.id, a.id); }
 
-		static IEnumerable<T> Live<T>() where T : Component
+		static List<T> Live<T>() where T : Component
 		{
 			return Engine.scene.Where(g => g.Live).SelectMany(g => g.components.OfType<T>()).Where(c => !c.destroyed).ToList();
 		}
@@ -110,10 +110,10 @@ namespace UnityEngine
 				if (Raycast(new Ray(emitter.transform.position, emitter.transform.forward), out RaycastHit hit, emitter.range))
 					emitter.gameObject.SendMessage("OnParticleCollision", hit.collider.gameObject, SendMessageOptions.DontRequireReceiver);
 			// Colliders under one root move as one body and do not meet each other.
-			var colliders = Live<Collider>().ToArray();
+			var colliders = Live<Collider>();
 			var now = new HashSet<(int, int)>();
-			for (int i = 0; i < colliders.Length; i++)
-				for (int j = i + 1; j < colliders.Length; j++)
+			for (int i = 0; i < colliders.Count; i++)
+				for (int j = i + 1; j < colliders.Count; j++)
 				{
 					Collider a = colliders[i], b = colliders[j];
 					var pair = Pair(a, b);
