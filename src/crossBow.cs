@@ -77,15 +77,16 @@ public class crossBow : MonoBehaviour
 
 	public virtual void Reload()
 	{
-		// Reloads only when the clip isn't full; a full clip is added at once and any surplus is
-		// returned by FixedUpdate.
+		// Reloads only when the clip isn't full; a full clip, or the whole reserve when it holds
+		// less, is added at once and any surplus is returned by FixedUpdate.
 		if (totalAmmo >= 1 && ammo <= checked(ammoPerClip - 1))
 		{
 			animation.Play("crossBowReload");
+			int rounds = Mathf.Min(ammoPerClip, totalAmmo);
 			checked
 			{
-				ammo += ammoPerClip;
-				totalAmmo -= ammoPerClip;
+				ammo += rounds;
+				totalAmmo -= rounds;
 			}
 		}
 	}

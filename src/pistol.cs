@@ -60,10 +60,10 @@ public class pistol : MonoBehaviour {
 		// totalAmmo by FixedUpdate.
 		if ((totalAmmo >= 1) && (ammo <= 7))
 		{
-			// A full clip is added even when totalAmmo holds fewer rounds, so totalAmmo can go
-			// negative here.
-			ammo = ammo + ammoPerClip;
-			totalAmmo = totalAmmo - ammoPerClip;
+			// A full clip, or the whole reserve when it holds fewer rounds.
+			int rounds = Mathf.Min(ammoPerClip, totalAmmo);
+			ammo = ammo + rounds;
+			totalAmmo = totalAmmo - rounds;
 		}
 	}
 	

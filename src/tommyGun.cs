@@ -73,8 +73,10 @@ public class tommyGun : MonoBehaviour {
 		if ((totalAmmo >= 1) && (ammo <= ammoPerClip))
 		{
 			animation.Play("tommyGunReload");
-			ammo = ammo + ammoPerClip;
-			totalAmmo = totalAmmo - ammoPerClip;
+			// A clip, or what is left of the reserve when it holds less.
+			int rounds = Mathf.Min(ammoPerClip, totalAmmo);
+			ammo = ammo + rounds;
+			totalAmmo = totalAmmo - rounds;
 			// Blocks firing from Update for one second while the reload animation plays.
 			realoading = true;
 			yield return new WaitForSeconds(1f);
