@@ -31,14 +31,23 @@ public class flameThrower : MonoBehaviour
 					ammo--;
 				}
 			}
+			// Out of ammo or paused, the flame goes out while the button is still held.
+			else
+			{
+				fflame.particleEmitter.emit = false;
+			}
 		}
 		else
 		{
 			fflame.particleEmitter.emit = false;
-			checked
+			// The tank refills one unit a frame from the reserve, up to ammoPerClip.
+			if (ammo < ammoPerClip && totalAmmo >= 1)
 			{
-				ammo++;
-				totalAmmo--;
+				checked
+				{
+					ammo++;
+					totalAmmo--;
+				}
 			}
 		}
 	}
