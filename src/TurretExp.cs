@@ -14,6 +14,8 @@ public class TurretExp : MonoBehaviour
 
     public bool go;
 
+    private bool aiming;
+
     public virtual void Update()
     {
         bool flag = true;
@@ -27,7 +29,8 @@ public class TurretExp : MonoBehaviour
             this.transform.LookAt(zombie.transform);
         }
 
-        if (go == flag)
+        // One shot at a time: a new one starts once the last has fired.
+        if (go == flag && !aiming)
         {
             this.StartCoroutine(this.FindAndShoot());
         }
@@ -44,7 +47,9 @@ public class TurretExp : MonoBehaviour
 
             if (zombie != null)
             {
+                aiming = true;
                 yield return new WaitForSeconds(2f);
+                aiming = false;
                 UnityEngine.Object.Instantiate(explosion, zombie.transform.position, zombie.transform.rotation);
                 UnityEngine.Object.Destroy(zombie);
                 checked
