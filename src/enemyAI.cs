@@ -28,6 +28,8 @@ public class enemyAI : MonoBehaviour
 	private CharacterController controller;
 	private float playerDistance;
 	private string howWeDie;
+	// Set while a death runs or after it, so that later hits do not start it again.
+	private bool dying;
 	public GameObject[] zombieSounds = new GameObject[10]; 
 	private GameObject cam;
 	public GameObject[] deathSounds = new GameObject[10];
@@ -91,8 +93,9 @@ public class enemyAI : MonoBehaviour
 
 		Object.Instantiate(zombieSounds[0], transform.position, transform.rotation);
 		//      Death
-		if(health <= 0)
+		if(health <= 0 && !dying)
 		{
+			dying = true;
 			StartCoroutine(Die());
 			Object.Instantiate(zombieSounds[1], transform.position, transform.rotation);
 			// Gives 1 to 17, so only 17 passes the check below, about one death in seventeen.
@@ -129,7 +132,7 @@ public class enemyAI : MonoBehaviour
 			yield break;
 		}
 		
-		if(howWeDie == "Bat")
+		if(howWeDie == "Bat" && head.transform.parent != null)
 		{
 			Object.Instantiate(zombieSounds[2], transform.position, transform.rotation);
 			player.GetComponent<playerManager>().score = player.GetComponent<playerManager>().score + 5;
@@ -153,11 +156,12 @@ public class enemyAI : MonoBehaviour
 			
 			head.GetComponent<autoDestruct>().enabled = true;
 			
-			// The zombie keeps walking headless, slower and with lower damage.
+			// The zombie keeps walking headless, slower and with lower damage, until a later hit
+			// kills it; with the head off, that hit does not repeat the bat branch.
 			speed = 2;
 			maxDamage = 3;
-			// Clearing the kill type stops a later hit from repeating the bat branch.
 			howWeDie = "none";
+			dying = false;
 			yield break;
 		}
 		
