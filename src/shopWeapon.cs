@@ -260,9 +260,8 @@ public class shopWeapon : MonoBehaviour
 						player.GetComponent<playerManager>().cash = cash -= 400;
 						haveWeapon2 = 1;
 						int num = 0;
-						// Looks for the first empty slot from index 1 up, skipping slot 0; the
-						// bound is "<= length", so a full list reads one past its end.
-						while (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThanOrEqual", num, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(playerWeaponScript, "weaponsList"), "length"))))
+						// Looks for the first empty slot from index 1 up, skipping slot 0.
+						while (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", num, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(playerWeaponScript, "weaponsList"), "length"))))
 						{
 							if (num > 0 && RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(playerWeaponScript, "weaponsList", new object[] { num }), 0))
 							{
@@ -291,7 +290,7 @@ public class shopWeapon : MonoBehaviour
 						player.GetComponent<playerManager>().cash = cash -= 500;
 						haveWeapon3 = 1;
 						int num2 = 0;
-						while (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThanOrEqual", num2, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(playerWeaponScript, "weaponsList"), "length"))))
+						while (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", num2, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(playerWeaponScript, "weaponsList"), "length"))))
 						{
 							if (num2 > 0 && RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(playerWeaponScript, "weaponsList", new object[] { num2 }), 0))
 							{
@@ -318,7 +317,7 @@ public class shopWeapon : MonoBehaviour
 						player.GetComponent<playerManager>().cash = cash -= 40;
 						haveWeapon4 = 1;
 						int num3 = 0;
-						while (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThanOrEqual", num3, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(playerWeaponScript, "weaponsList"), "length"))))
+						while (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", num3, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(playerWeaponScript, "weaponsList"), "length"))))
 						{
 							if (num3 > 0 && RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(playerWeaponScript, "weaponsList", new object[] { num3 }), 0))
 							{
@@ -338,7 +337,7 @@ public class shopWeapon : MonoBehaviour
 						player.GetComponent<playerManager>().cash = cash -= 100;
 						haveWeapon5 = 1;
 						int num4 = 0;
-						while (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThanOrEqual", num4, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(playerWeaponScript, "weaponsList"), "length"))))
+						while (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", num4, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(playerWeaponScript, "weaponsList"), "length"))))
 						{
 							if (num4 > 0 && RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(playerWeaponScript, "weaponsList", new object[] { num4 }), 0))
 							{
@@ -364,7 +363,7 @@ public class shopWeapon : MonoBehaviour
 						player.GetComponent<playerManager>().cash = cash -= 200;
 						haveWeapon6 = 1;
 						int num5 = 0;
-						while (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThanOrEqual", num5, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(playerWeaponScript, "weaponsList"), "length"))))
+						while (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", num5, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(playerWeaponScript, "weaponsList"), "length"))))
 						{
 							print(RuntimeServices.GetSlice(playerWeaponScript, "weaponsList", new object[] { num5 }));
 							if (num5 > 0 && RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(playerWeaponScript, "weaponsList", new object[] { num5 }), 0))

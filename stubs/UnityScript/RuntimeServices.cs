@@ -35,8 +35,8 @@ namespace Boo.Lang.Runtime
 		public static object InvokeBinaryOperator(string operatorName, object lhs, object rhs)
 		{
 			double left = Convert.ToDouble(lhs), right = Convert.ToDouble(rhs);
-			if (operatorName == "op_LessThanOrEqual")
-				return left <= right;
+			if (operatorName == "op_LessThan")
+				return left < right;
 			double result = operatorName == "op_Addition" ? left + right : operatorName == "op_Multiply" ? left * right : throw new MissingMethodException(operatorName);
 			return lhs is int && rhs is int ? (object)(int)result : result;
 		}
