@@ -135,6 +135,12 @@ public class JobTests
 		Assert.Null(stuck.rigidbody);
 		Assert.InRange(stuck.transform.position.x, 6, 9);
 		Assert.True(stuck.transform.position.y > 0);
+
+		// A reserve smaller than a clip gives what it holds.
+		var bow = Play.Get<crossBow>("crossbow");
+		(bow.ammoPerClip, bow.totalAmmo) = (3, 1);
+		Play.Tap("r");
+		Assert.Equal((1, 0), (bow.ammo, bow.totalAmmo));
 	}
 
 	[Fact]
@@ -146,9 +152,18 @@ public class JobTests
 		int ammo = Play.Get<flameThrower>("flamethrower").ammo;
 		Engine.Press("Fire1");
 		Engine.Frames(5);
-		Assert.Equal(ammo - 5, Play.Get<flameThrower>("flamethrower").ammo);
+		var thrower = Play.Get<flameThrower>("flamethrower");
+		Assert.Equal(ammo - 5, thrower.ammo);
 		Assert.Equal(60, zombie.health);
 		Assert.Contains(zombie.transform.Cast<Transform>(), part => part.name == "fire(Clone)");
+
+		// Empty, the flame goes out though Fire1 is held; let go, the tank refills from the reserve.
+		thrower.ammo = 1;
+		Engine.Frames(2);
+		Assert.False(thrower.fflame.particleEmitter.emit);
+		Engine.Release("Fire1");
+		Engine.Frames(120);
+		Assert.Equal((100, 200), (thrower.ammo, thrower.totalAmmo));
 	}
 
 	[Fact]
@@ -169,6 +184,9 @@ public class JobTests
 		Play.Tap("r");
 		Engine.Frames(40);
 		Assert.Equal((30, 90 - shots), (gun.ammo, gun.totalAmmo));
+		(gun.ammo, gun.totalAmmo) = (0, 5);
+		Play.Tap("r");
+		Assert.Equal((5, 0), (gun.ammo, gun.totalAmmo));
 	}
 
 	[Fact]
@@ -180,9 +198,13 @@ public class JobTests
 		var zombie = Play.Zombie(5, 20);
 		Engine.Frame();
 		Assert.True(Vector3.Dot(turret.transform.forward, new Vector3(5, 0, -10).normalized) > 0.99f);
+		var next = Play.Zombie(-5, 20);
 		Engine.Frames(101);
 		Assert.True(zombie == null);
 		Assert.NotNull(Play.Find("explosion(Clone)"));
+		// One shot at a time: the next zombie is not blown up at once.
+		Engine.Frames(20);
+		Assert.True(next != null);
 		Assert.Equal(0, turret.maxKills);
 	}
 

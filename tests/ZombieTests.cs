@@ -67,6 +67,13 @@ public class ZombieTests
 		Assert.True(zombie.enabled);
 		Assert.Equal(2, zombie.speed);
 		Assert.Equal((0, 5, 1), (Play.Player.kills, Play.Player.score, Play.Player.combo1));
+
+		// With the head off, the next bat hit makes it fall apart.
+		zombie.gameObject.SendMessage("KillType", "Bat");
+		Play.Seed(1, 8, chance => chance != 1);
+		zombie.gameObject.SendMessage("ApplyDamage", 10);
+		Engine.Frames(30);
+		Assert.Equal((1, 25), (Play.Player.kills, Play.Player.score));
 	}
 
 	[Fact]
@@ -86,9 +93,13 @@ public class ZombieTests
 		Engine.Frames(20);
 		Assert.Null(zombie.head.transform.parent);
 		Assert.NotEmpty(zombie.transform);
+		// Hits on the dying and the dead zombie do not kill it again.
+		zombie.gameObject.SendMessage("ApplyDamage", 10);
 		Engine.Frames(10);
 		Assert.Empty(zombie.transform);
 		Assert.False(zombie.enabled);
+		zombie.gameObject.SendMessage("ApplyDamage", 10);
+		Engine.Frames(30);
 		Assert.Equal((1, 20, 110), (Play.Player.kills, Play.Player.score, Play.Player.cash));
 	}
 
