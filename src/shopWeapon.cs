@@ -127,6 +127,8 @@ public class shopWeapon : MonoBehaviour
 		crossBowScript = (crossBow)RuntimeServices.Coerce(crossBowObject.GetComponent(typeof(crossBow)), typeof(crossBow));
 		flamerScript = (flameThrower)RuntimeServices.Coerce(flamerObject.GetComponent(typeof(flameThrower)), typeof(flameThrower));
 		tommyGunScript = (tommyGun)RuntimeServices.Coerce(tommyGunObject.GetComponent(typeof(tommyGun)), typeof(tommyGun));
+		// What a past game bought went with its weapon list; this level's list starts empty.
+		haveWeapon2 = haveWeapon3 = haveWeapon4 = haveWeapon5 = haveWeapon6 = 0;
 	}
 
 	public virtual void Update()

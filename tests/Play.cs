@@ -12,7 +12,6 @@ static class Play
 		Scenes.Register();
 		Engine.Reset();
 		Random.seed = 0;
-		shopWeapon.haveWeapon2 = shopWeapon.haveWeapon3 = shopWeapon.haveWeapon4 = shopWeapon.haveWeapon5 = shopWeapon.haveWeapon6 = 0;
 		Engine.Load(scene);
 	}
 

@@ -34,5 +34,13 @@ public class ShopTests
 		Engine.Press("e");
 		Engine.Frame();
 		Assert.False(shop.shopOn || paused.gamePaused);
+
+		// A new game sells again what the last one bought.
+		Engine.Load(1);
+		Play.Find("Player").transform.position = new Vector3(-5, 0, 0);
+		Play.Tap("e");
+		Play.Click(150, 235);
+		Play.Click(350, 290);
+		Assert.Equal(4, Play.Get<playerWeapon>("Main Camera").weaponsList[1]);
 	}
 }
