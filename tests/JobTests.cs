@@ -149,10 +149,10 @@ public class JobTests
 		Play.Quiet();
 		var zombie = Play.Zombie(0, 3);
 		Play.Hold(3);
-		int ammo = Play.Get<flameThrower>("flamethrower").ammo;
+		var thrower = Play.Get<flameThrower>("flamethrower");
+		int ammo = thrower.ammo;
 		Engine.Press("Fire1");
 		Engine.Frames(5);
-		var thrower = Play.Get<flameThrower>("flamethrower");
 		Assert.Equal(ammo - 5, thrower.ammo);
 		Assert.Equal(60, zombie.health);
 		Assert.Contains(zombie.transform.Cast<Transform>(), part => part.name == "fire(Clone)");
