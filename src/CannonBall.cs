@@ -46,17 +46,14 @@ public class CannonBall : MonoBehaviour
             this.Name = "Anonymous";
         }
 
-        print((object)this.Name);
+        print(this.Name);
     }
 
     public virtual void Update()
     {
-        int num = 0;
-        Vector3 zero = this.transform.position;
-        float num2;
-        zero.x = num2 = num;
-        Vector3 vector = default(Vector3);
-        this.transform.position = vector = zero;
+        Vector3 position = this.transform.position;
+        position.x = 0;
+        this.transform.position = position;
         if (!(Time.time - 1 <= this.SetTime) && !this.Over)
         {
             if (!(Vector3.Distance(this.SavedPos, this.transform.position) >= 0.2f))
@@ -75,47 +72,23 @@ public class CannonBall : MonoBehaviour
     {
         if (!this.Over)
         {
-            float num = (float)checked(Screen.width / 2 - 100);
-            float num2 = 0f;
-            float num4 = 100f;
-            float num6 = 200f;
             GUI.skin = this.GUIskin2;
-            GUI.Box(new Rect(num, num2, num6, num4), " ");
-            float num7 = (float)checked(Screen.width / 2 + 5);
-            float num8 = 37f;
-            float num10 = 30f;
-            float num12 = 100f;
-            GUI.Label(new Rect(num7, num8, num12, num10), RuntimeServices.op_Addition(this.DistanceTravled, string.Empty));
+            GUI.Box(new Rect(Screen.width / 2 - 100, 0, 200, 100), " ");
+            GUI.Label(new Rect(Screen.width / 2 + 5, 37, 100, 30), this.DistanceTravled + string.Empty);
             this.DistanceTravled = Mathf.Round(this.transform.position.z + 8f);
             return;
         }
 
         GUI.skin = this.GUIskin;
-        float num13 = (float)checked(Screen.width / 2 - 200);
-        float num14 = (float)checked(Screen.height / 2 - 100);
-        float num16 = 400f;
-        float num18 = 200f;
-        GUI.Label(checked(new Rect(num13, num14, num16, num18)), this.Background);
-        if (GUI.Button(new Rect((float)Screen.width - 169.5f, (float)Screen.height - 238.5f, 169.5f, 238.5f), " "))
+        GUI.Label(new Rect(Screen.width / 2 - 200, Screen.height / 2 - 100, 400, 200), this.Background);
+        if (GUI.Button(new Rect(Screen.width - 169.5f, Screen.height - 238.5f, 169.5f, 238.5f), " "))
         {
             Application.LoadLevel("ShopScene");
         }
 
-        float num19 = (float)checked(Screen.width / 2 + 7);
-        float num20 = (float)checked(Screen.height / 2 - 60);
-        float num22 = 400f;
-        float num24 = 20f;
-        GUI.Label(checked(new Rect(num19, num20, num22, num24)), RuntimeServices.op_Addition(this.DistanceTravled, " Meters"));
-        float num25 = (float)checked(Screen.width / 2 - 130);
-        float num26 = (float)checked(Screen.height / 2 - 20);
-        float num28 = 400f;
-        float num30 = 20f;
-        GUI.Label(checked(new Rect(num25, num26, num28, num30)), this.Display);
-        float num31 = (float)checked(Screen.width / 2 - 50);
-        float num32 = (float)checked(Screen.height / 2 + 6);
-        float num34 = 400f;
-        float num36 = 20f;
-        GUI.Label(checked(new Rect(num31, num32, num34, num36)), RuntimeServices.op_Addition(this.Score, " Points"));
+        GUI.Label(new Rect(Screen.width / 2 + 7, Screen.height / 2 - 60, 400, 20), this.DistanceTravled + " Meters");
+        GUI.Label(new Rect(Screen.width / 2 - 130, Screen.height / 2 - 20, 400, 20), this.Display);
+        GUI.Label(new Rect(Screen.width / 2 - 50, Screen.height / 2 + 6, 400, 20), this.Score + " Points");
     }
 
     public virtual System.Collections.IEnumerator EndRound()
