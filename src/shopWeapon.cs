@@ -11,7 +11,7 @@ public class shopWeapon : MonoBehaviour
 
 	private GameObject playerWeaponHolder;
 
-	private object playerWeaponScript;
+	private playerWeapon playerWeaponScript;
 
 	public Transform playerGame;
 
@@ -88,19 +88,19 @@ public class shopWeapon : MonoBehaviour
 
 	public GameObject pistolObject;
 
-	private object pistolScript;
+	private pistol pistolScript;
 
 	public GameObject crossBowObject;
 
-	private object crossBowScript;
+	private crossBow crossBowScript;
 
 	public GameObject flamerObject;
 
-	private object flamerScript;
+	private flameThrower flamerScript;
 
 	public GameObject tommyGunObject;
 
-	private object tommyGunScript;
+	private tommyGun tommyGunScript;
 
 	public shopWeapon()
 	{
@@ -122,20 +122,19 @@ public class shopWeapon : MonoBehaviour
 	public virtual void Start()
 	{
 		playerWeaponHolder = GameObject.FindWithTag("MainCamera");
-		playerWeaponScript = (playerWeapon)RuntimeServices.Coerce(playerWeaponHolder.GetComponent(typeof(playerWeapon)), typeof(playerWeapon));
-		pistolScript = (pistol)RuntimeServices.Coerce(pistolObject.GetComponent(typeof(pistol)), typeof(pistol));
-		crossBowScript = (crossBow)RuntimeServices.Coerce(crossBowObject.GetComponent(typeof(crossBow)), typeof(crossBow));
-		flamerScript = (flameThrower)RuntimeServices.Coerce(flamerObject.GetComponent(typeof(flameThrower)), typeof(flameThrower));
-		tommyGunScript = (tommyGun)RuntimeServices.Coerce(tommyGunObject.GetComponent(typeof(tommyGun)), typeof(tommyGun));
+		playerWeaponScript = playerWeaponHolder.GetComponent<playerWeapon>();
+		pistolScript = pistolObject.GetComponent<pistol>();
+		crossBowScript = crossBowObject.GetComponent<crossBow>();
+		flamerScript = flamerObject.GetComponent<flameThrower>();
+		tommyGunScript = tommyGunObject.GetComponent<tommyGun>();
 		// What a past game bought went with its weapon list; this level's list starts empty.
 		haveWeapon2 = haveWeapon3 = haveWeapon4 = haveWeapon5 = haveWeapon6 = 0;
 	}
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		// Cash is copied from playerManager every frame; OnGUI writes each deduction back to it.
-		cash = RuntimeServices.UnboxInt32(UnityRuntimeServices.GetProperty(((playerManager)RuntimeServices.Coerce(player.GetComponent(typeof(playerManager)), typeof(playerManager))), "cash"));
+		cash = player.GetComponent<playerManager>().cash;
 		// Being within 3 units sets inRange; moving away clears it.
 		if (!(Vector3.Distance(playerGame.position, transform.position) >= 3))
 		{
@@ -149,7 +148,7 @@ public class shopWeapon : MonoBehaviour
 			Screen.lockCursor = true;
 		}
 		// E opens the shop, pauses the game and frees the cursor for clicking buttons.
-		if (Input.GetKeyDown("e") && RuntimeServices.EqualityOperator(inRange, flag))
+		if (Input.GetKeyDown("e") && inRange)
 		{
 			shopOn = true;
 			GameObject.Find("gameManager").SendMessage("PauseGame");
@@ -214,175 +213,174 @@ public class shopWeapon : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		checked
 		{
 			// The IMGUI panel is redrawn each GUI event while the shop is open; the buttons only
 			// set the selection index.
-			if (RuntimeServices.EqualityOperator(shopOn, flag))
+			if (shopOn)
 			{
-				GUI.Box(new Rect((float)100, (float)100, (float)400, (float)210), " ");
-				if (GUI.Button(new Rect((float)110, (float)110, (float)100, (float)20), "Bat"))
+				GUI.Box(new Rect(100, 100, 400, 210), " ");
+				if (GUI.Button(new Rect(110, 110, 100, 20), "Bat"))
 				{
 					weaponNow = 1;
 				}
-				if (GUI.Button(new Rect((float)110, (float)140, (float)100, (float)20), "Crossbow"))
+				if (GUI.Button(new Rect(110, 140, 100, 20), "Crossbow"))
 				{
 					weaponNow = 2;
 				}
-				if (GUI.Button(new Rect((float)110, (float)170, (float)100, (float)20), "Flamethrower"))
+				if (GUI.Button(new Rect(110, 170, 100, 20), "Flamethrower"))
 				{
 					weaponNow = 3;
 				}
-				if (GUI.Button(new Rect((float)110, (float)200, (float)100, (float)20), "Katana"))
+				if (GUI.Button(new Rect(110, 200, 100, 20), "Katana"))
 				{
 					weaponNow = 4;
 				}
-				if (GUI.Button(new Rect((float)110, (float)230, (float)100, (float)20), "Pistol"))
+				if (GUI.Button(new Rect(110, 230, 100, 20), "Pistol"))
 				{
 					weaponNow = 5;
 				}
-				if (GUI.Button(new Rect((float)110, (float)260, (float)100, (float)20), "Tommy Gun"))
+				if (GUI.Button(new Rect(110, 260, 100, 20), "Tommy Gun"))
 				{
 					weaponNow = 6;
 				}
-				if (RuntimeServices.EqualityOperator(weapon1, flag))
+				if (weapon1)
 				{
-					GUI.Box(new Rect((float)220, (float)110, (float)270, (float)160), string.Empty + weapon1desc);
-					if (GUI.Button(new Rect((float)320, (float)280, (float)80, (float)20), "Buy") && RuntimeServices.EqualityOperator(haveWeapon1, 0))
+					GUI.Box(new Rect(220, 110, 270, 160), weapon1desc);
+					if (GUI.Button(new Rect(320, 280, 80, 20), "Buy") && haveWeapon1 == 0)
 					{
 						haveWeapon1 = 1;
 					}
 				}
-				if (RuntimeServices.EqualityOperator(weapon2, flag))
+				if (weapon2)
 				{
-					GUI.Box(new Rect((float)220, (float)110, (float)270, (float)160), string.Empty + weapon2desc);
-					if (GUI.Button(new Rect((float)320, (float)280, (float)80, (float)20), "Buy") && RuntimeServices.EqualityOperator(haveWeapon2, 0) && cash >= 400)
+					GUI.Box(new Rect(220, 110, 270, 160), weapon2desc);
+					if (GUI.Button(new Rect(320, 280, 80, 20), "Buy") && haveWeapon2 == 0 && cash >= 400)
 					{
 						player.GetComponent<playerManager>().cash = cash -= 400;
 						haveWeapon2 = 1;
-						int num = 0;
+						int slot = 0;
 						// Looks for the first empty slot from index 1 up, skipping slot 0.
-						while (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", num, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(playerWeaponScript, "weaponsList"), "length"))))
+						while (slot < playerWeaponScript.weaponsList.Length)
 						{
-							if (num > 0 && RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(playerWeaponScript, "weaponsList", new object[] { num }), 0))
+							if (slot > 0 && playerWeaponScript.weaponsList[slot] == 0)
 							{
 								// Stores 2 as the crossbow entry in the player's weapon list.
-								RuntimeServices.SetSlice(playerWeaponScript, "weaponsList", new object[] { num, 2 });
+								playerWeaponScript.weaponsList[slot] = 2;
 								// Returning ends this OnGUI pass early, so the remaining controls
 								// are not drawn in this event.
 								return;
 							}
-							num++;
+							slot++;
 						}
 					}
-					if (GUI.Button(new Rect((float)410, (float)280, (float)80, (float)20), "Ammo") && cash >= 50)
+					if (GUI.Button(new Rect(410, 280, 80, 20), "Ammo") && cash >= 50)
 					{
 						player.GetComponent<playerManager>().cash = cash -= 50;
 						haveWeapon2ammo++;
 						// One purchase adds ten clips, e.g. 30 rounds with ammoPerClip 3.
-						RuntimeServices.SetProperty(crossBowScript, "totalAmmo", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(crossBowScript, "totalAmmo"), RuntimeServices.InvokeBinaryOperator("op_Multiply", UnityRuntimeServices.GetProperty(crossBowScript, "ammoPerClip"), 10)));
+						crossBowScript.totalAmmo += crossBowScript.ammoPerClip * 10;
 					}
 				}
-				if (RuntimeServices.EqualityOperator(weapon3, flag))
+				if (weapon3)
 				{
-					GUI.Box(new Rect((float)220, (float)110, (float)270, (float)160), string.Empty + weapon3desc);
-					if (GUI.Button(new Rect((float)320, (float)280, (float)80, (float)20), "Buy") && RuntimeServices.EqualityOperator(haveWeapon3, 0) && cash >= 500)
+					GUI.Box(new Rect(220, 110, 270, 160), weapon3desc);
+					if (GUI.Button(new Rect(320, 280, 80, 20), "Buy") && haveWeapon3 == 0 && cash >= 500)
 					{
 						player.GetComponent<playerManager>().cash = cash -= 500;
 						haveWeapon3 = 1;
-						int num2 = 0;
-						while (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", num2, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(playerWeaponScript, "weaponsList"), "length"))))
+						int slot = 0;
+						while (slot < playerWeaponScript.weaponsList.Length)
 						{
-							if (num2 > 0 && RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(playerWeaponScript, "weaponsList", new object[] { num2 }), 0))
+							if (slot > 0 && playerWeaponScript.weaponsList[slot] == 0)
 							{
 								// Stores 3 as the flamethrower entry.
-								RuntimeServices.SetSlice(playerWeaponScript, "weaponsList", new object[] { num2, 3 });
+								playerWeaponScript.weaponsList[slot] = 3;
 								return;
 							}
-							num2++;
+							slot++;
 						}
 					}
-					if (GUI.Button(new Rect((float)410, (float)280, (float)80, (float)20), "Ammo") && cash >= 50)
+					if (GUI.Button(new Rect(410, 280, 80, 20), "Ammo") && cash >= 50)
 					{
 						player.GetComponent<playerManager>().cash = cash -= 50;
 						haveWeapon3ammo++;
 						// One purchase adds a single tank of ammoPerClip units to the reserve.
-						RuntimeServices.SetProperty(flamerScript, "totalAmmo", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(flamerScript, "totalAmmo"), UnityRuntimeServices.GetProperty(flamerScript, "ammoPerClip")));
+						flamerScript.totalAmmo += flamerScript.ammoPerClip;
 					}
 				}
-				if (RuntimeServices.EqualityOperator(weapon4, flag))
+				if (weapon4)
 				{
-					GUI.Box(new Rect((float)220, (float)110, (float)270, (float)160), string.Empty + weapon4desc);
-					if (GUI.Button(new Rect((float)320, (float)280, (float)80, (float)20), "Buy") && RuntimeServices.EqualityOperator(haveWeapon4, 0) && cash >= 40)
+					GUI.Box(new Rect(220, 110, 270, 160), weapon4desc);
+					if (GUI.Button(new Rect(320, 280, 80, 20), "Buy") && haveWeapon4 == 0 && cash >= 40)
 					{
 						player.GetComponent<playerManager>().cash = cash -= 40;
 						haveWeapon4 = 1;
-						int num3 = 0;
-						while (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", num3, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(playerWeaponScript, "weaponsList"), "length"))))
+						int slot = 0;
+						while (slot < playerWeaponScript.weaponsList.Length)
 						{
-							if (num3 > 0 && RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(playerWeaponScript, "weaponsList", new object[] { num3 }), 0))
+							if (slot > 0 && playerWeaponScript.weaponsList[slot] == 0)
 							{
 								// The katana stores 1 in the list, not its shop index of 4.
-								RuntimeServices.SetSlice(playerWeaponScript, "weaponsList", new object[] { num3, 1 });
+								playerWeaponScript.weaponsList[slot] = 1;
 								return;
 							}
-							num3++;
+							slot++;
 						}
 					}
 				}
-				if (RuntimeServices.EqualityOperator(weapon5, flag))
+				if (weapon5)
 				{
-					GUI.Box(new Rect((float)220, (float)110, (float)270, (float)160), string.Empty + weapon5desc);
-					if (GUI.Button(new Rect((float)320, (float)280, (float)80, (float)20), "Buy") && RuntimeServices.EqualityOperator(haveWeapon5, 0) && cash >= 100)
+					GUI.Box(new Rect(220, 110, 270, 160), weapon5desc);
+					if (GUI.Button(new Rect(320, 280, 80, 20), "Buy") && haveWeapon5 == 0 && cash >= 100)
 					{
 						player.GetComponent<playerManager>().cash = cash -= 100;
 						haveWeapon5 = 1;
-						int num4 = 0;
-						while (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", num4, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(playerWeaponScript, "weaponsList"), "length"))))
+						int slot = 0;
+						while (slot < playerWeaponScript.weaponsList.Length)
 						{
-							if (num4 > 0 && RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(playerWeaponScript, "weaponsList", new object[] { num4 }), 0))
+							if (slot > 0 && playerWeaponScript.weaponsList[slot] == 0)
 							{
 								// The pistol stores 4 in the list, not its shop index of 5.
-								RuntimeServices.SetSlice(playerWeaponScript, "weaponsList", new object[] { num4, 4 });
+								playerWeaponScript.weaponsList[slot] = 4;
 								return;
 							}
-							num4++;
+							slot++;
 						}
 					}
-					if (GUI.Button(new Rect((float)410, (float)280, (float)80, (float)20), "Ammo") && cash >= 50)
+					if (GUI.Button(new Rect(410, 280, 80, 20), "Ammo") && cash >= 50)
 					{
 						player.GetComponent<playerManager>().cash = cash -= 50;
 						haveWeapon5ammo++;
-						RuntimeServices.SetProperty(pistolScript, "totalAmmo", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(pistolScript, "totalAmmo"), UnityRuntimeServices.GetProperty(pistolScript, "ammoPerClip")));
+						pistolScript.totalAmmo += pistolScript.ammoPerClip;
 					}
 				}
-				if (RuntimeServices.EqualityOperator(weapon6, flag))
+				if (weapon6)
 				{
-					GUI.Box(new Rect((float)220, (float)110, (float)270, (float)160), string.Empty + weapon6desc);
-					if (GUI.Button(new Rect((float)320, (float)280, (float)80, (float)20), "Buy") && RuntimeServices.EqualityOperator(haveWeapon6, 0) && cash >= 200)
+					GUI.Box(new Rect(220, 110, 270, 160), weapon6desc);
+					if (GUI.Button(new Rect(320, 280, 80, 20), "Buy") && haveWeapon6 == 0 && cash >= 200)
 					{
 						player.GetComponent<playerManager>().cash = cash -= 200;
 						haveWeapon6 = 1;
-						int num5 = 0;
-						while (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", num5, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(playerWeaponScript, "weaponsList"), "length"))))
+						int slot = 0;
+						while (slot < playerWeaponScript.weaponsList.Length)
 						{
-							print(RuntimeServices.GetSlice(playerWeaponScript, "weaponsList", new object[] { num5 }));
-							if (num5 > 0 && RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(playerWeaponScript, "weaponsList", new object[] { num5 }), 0))
+							print(playerWeaponScript.weaponsList[slot]);
+							if (slot > 0 && playerWeaponScript.weaponsList[slot] == 0)
 							{
 								// The tommy gun stores 5 in the list.
-								RuntimeServices.SetSlice(playerWeaponScript, "weaponsList", new object[] { num5, 5 });
+								playerWeaponScript.weaponsList[slot] = 5;
 								return;
 							}
-							num5++;
+							slot++;
 						}
 					}
-					if (GUI.Button(new Rect((float)410, (float)280, (float)80, (float)20), "Ammo") && cash >= 50)
+					if (GUI.Button(new Rect(410, 280, 80, 20), "Ammo") && cash >= 50)
 					{
 						player.GetComponent<playerManager>().cash = cash -= 50;
 						haveWeapon6ammo++;
 						// Each purchase adds one clip to the reserve.
-						RuntimeServices.SetProperty(tommyGunScript, "totalAmmo", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(tommyGunScript, "totalAmmo"), UnityRuntimeServices.GetProperty(tommyGunScript, "ammoPerClip")));
+						tommyGunScript.totalAmmo += tommyGunScript.ammoPerClip;
 					}
 				}
 			}
