@@ -27,8 +27,8 @@ public class Player_Shoot : MonoBehaviour
 		RaycastHit hitInfo = default(RaycastHit);
 		if (Physics.Raycast(ray, out hitInfo, 500f))
 		{
-			targetedObject = (GameObject)RuntimeServices.Coerce(UnityRuntimeServices.GetProperty(hitInfo.collider, "gameObject"), typeof(GameObject));
-			if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(hitInfo.collider, "gameObject"), "tag"), "Zombie"))
+			targetedObject = hitInfo.collider.gameObject;
+			if (hitInfo.collider.gameObject.tag == "Zombie")
 			{
 				// Random.Range with ints excludes the maximum, so this yields 1 to 3, and the
 				// inclusive loop below spawns one more spurt than that value.

@@ -18,7 +18,6 @@ public class TurretExp : MonoBehaviour
 
     public virtual void Update()
     {
-        bool flag = true;
         if (zombie == null)
         {
             zombie = GameObject.FindWithTag("Zombie");
@@ -30,7 +29,7 @@ public class TurretExp : MonoBehaviour
         }
 
         // One shot at a time: a new one starts once the last has fired.
-        if (go == flag && !aiming)
+        if (go && !aiming)
         {
             this.StartCoroutine(this.FindAndShoot());
         }

@@ -21,7 +21,7 @@ public class arrow : MonoBehaviour
 	public virtual void Start()
 	{
 		// Cached so a wall hit can remove the body and leave the arrow stuck where it landed.
-		rigid = (Rigidbody)RuntimeServices.Coerce(GetComponent(typeof(Rigidbody)), typeof(Rigidbody));
+		rigid = GetComponent<Rigidbody>();
 	}
 
 	public virtual void OnTriggerEnter(Collider other)

@@ -35,16 +35,16 @@ public class bat : MonoBehaviour
 		animHolder.animation["Swing"].wrapMode = WrapMode.Once;
 		cam = GameObject.Find("Main Camera");
 		// Stored as object, so members are read through runtime property lookup by name.
-		playerMeleaScript = (melea)RuntimeServices.Coerce(cam.GetComponent(typeof(melea)), typeof(melea));
+		playerMeleaScript = cam.GetComponent<melea>();
 	}
 
 	public virtual void Update()
 	{
 		// Re-applied every frame so the player's own collider never blocks or triggers the bat
 		// box.
-		if (!RuntimeServices.EqualityOperator(bx.collider, null))
+		if (bx.collider != null)
 		{
-			Physics.IgnoreCollision((Collider)RuntimeServices.Coerce(player.collider, typeof(Collider)), (Collider)RuntimeServices.Coerce(bx.collider, typeof(Collider)));
+			Physics.IgnoreCollision(player.collider, bx.collider);
 		}
 	}
 
@@ -52,7 +52,7 @@ public class bat : MonoBehaviour
 	{
 		// Every swing looks up the manager by name, so a scene object named "gameManager" holding
 		// that component is required.
-		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(((gameManager)RuntimeServices.Coerce(GameObject.Find("gameManager").GetComponent(typeof(gameManager)), typeof(gameManager))), "gamePaused"), false))
+		if (GameObject.Find("gameManager").GetComponent<gameManager>().gamePaused == false)
 		{
 			// Integer overload, so speed is 2 or 3, never 4.
 			swingSpeed = UnityEngine.Random.Range(2, 4);

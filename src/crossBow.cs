@@ -38,7 +38,7 @@ public class crossBow : MonoBehaviour
 	public virtual void Fire()
 	{
 		// Firing is ignored while the shop or another screen has the game paused.
-		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(((gameManager)RuntimeServices.Coerce(GameObject.Find("gameManager").GetComponent(typeof(gameManager)), typeof(gameManager))), "gamePaused"), false))
+		if (GameObject.Find("gameManager").GetComponent<gameManager>().gamePaused == false)
 		{
 			if (ammo == 0)
 			{
@@ -62,12 +62,12 @@ public class crossBow : MonoBehaviour
 
 	public virtual void fireOneShot()
 	{
-		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(arrow, transform.position, transform.rotation);
+		GameObject newArrow = (GameObject)UnityEngine.Object.Instantiate(arrow, transform.position, transform.rotation);
 		// The prefab travels along local negative Z, so its forward axis points backwards relative
 		// to this transform.
-		gameObject.rigidbody.velocity = transform.TransformDirection(new Vector3(0f, 0f, (float)(checked(initialSpeed * -1))));
+		newArrow.rigidbody.velocity = transform.TransformDirection(new Vector3(0f, 0f, checked(initialSpeed * -1)));
 		// Stops the new arrow from colliding with the player that fired it.
-		Physics.IgnoreCollision((Collider)RuntimeServices.Coerce(gameObject.collider, typeof(Collider)), (Collider)RuntimeServices.Coerce(transform.root.collider, typeof(Collider)));
+		Physics.IgnoreCollision(newArrow.collider, transform.root.collider);
 		animation.Play("crossBowShoot");
 		checked
 		{
@@ -120,8 +120,7 @@ public class crossBow : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
-		if (gameObject.active == flag)
+		if (gameObject.active)
 		{
 			checked
 			{

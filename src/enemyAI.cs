@@ -36,7 +36,7 @@ public class enemyAI : MonoBehaviour
 
 		
 	public void  Start (){
-		controller = (CharacterController)GetComponent(typeof(CharacterController));
+		controller = GetComponent<CharacterController>();
 		controller.detectCollisions = true;
 		controller.stepOffset = 0.1f;
  	

@@ -23,7 +23,7 @@ public class flameThrower : MonoBehaviour
 		if (Input.GetButton("Fire1"))
 		{
 			// Each frame the button is held and ammo remains, one unit is spent.
-			if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(((gameManager)RuntimeServices.Coerce(GameObject.Find("gameManager").GetComponent(typeof(gameManager)), typeof(gameManager))), "gamePaused"), false) && ammo >= 1)
+			if (GameObject.Find("gameManager").GetComponent<gameManager>().gamePaused == false && ammo >= 1)
 			{
 				fflame.particleEmitter.emit = true;
 				checked
@@ -54,8 +54,7 @@ public class flameThrower : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
-		if (gameObject.active == flag)
+		if (gameObject.active)
 		{
 			checked
 			{

@@ -20,7 +20,7 @@ public class melea : MonoBehaviour
 		// targetedObject keeps the last hit when nothing is in reach.
 		if (Physics.Raycast(ray, out hitInfo, 5f))
 		{
-			targetedObject = (GameObject)RuntimeServices.Coerce(UnityRuntimeServices.GetProperty(hitInfo.collider, "gameObject"), typeof(GameObject));
+			targetedObject = hitInfo.collider.gameObject;
 		}
 	}
 

@@ -78,8 +78,7 @@ public class pistol : MonoBehaviour {
 	}
 	
 	public void OnGUI () {
-	bool x = true;
-	if (gameObject.active == x)
+	if (gameObject.active)
 	{
 		GUI.Label (new Rect(Screen.width-70,Screen.height-50,100,50), ammo.ToString() + " / ");
 		GUI.Label (new Rect(Screen.width-50,Screen.height-50,100,50), totalAmmo.ToString());

@@ -85,10 +85,9 @@ public class tommyGun : MonoBehaviour {
 	}
 	
 	public void Update () {
-		bool x = true;
 		// Holding Fire1 retries every frame; fireRate in FixedUpdate steps throttles the actual
 		// shots.
-		if(Input.GetButton("Fire1") && realoading != x) {Fire2();}
+		if(Input.GetButton("Fire1") && !realoading) {Fire2();}
 	}
 
 	public void FixedUpdate () {
@@ -102,8 +101,7 @@ public class tommyGun : MonoBehaviour {
 	}
 	
 	public void OnGUI () {
-	  bool x = true;
-	  if (gameObject.active == x)
+	  if (gameObject.active)
 	  {
 		GUI.Label (new Rect(Screen.width-70,Screen.height-50,100,50), ammo.ToString() + " / ");
 		GUI.Label (new Rect(Screen.width-50,Screen.height-50,100,50), totalAmmo.ToString());
