@@ -23,7 +23,7 @@ public class Player_Shoot : MonoBehaviour
 	{
 		// Casts a ray through the screen centre, where the crosshair is drawn, so hits line up
 		// with what the player aims at; reach is 500 units.
-		Ray ray = camera.ScreenPointToRay(new Vector3((float)(Screen.width / 2), (float)(Screen.height / 2), 0f));
+		Ray ray = camera.ScreenPointToRay(new Vector3(Screen.width / 2, Screen.height / 2, 0f));
 		RaycastHit hitInfo = default(RaycastHit);
 		if (Physics.Raycast(ray, out hitInfo, 500f))
 		{

@@ -18,7 +18,7 @@ public class autoDestruct : MonoBehaviour
 
     public virtual System.Collections.IEnumerator AutoDestruct()
     {
-        yield return new WaitForSeconds((float)this.TimeOut);
+        yield return new WaitForSeconds(this.TimeOut);
         UnityEngine.Object.Destroy(this.gameObject);
     }
 

@@ -17,7 +17,7 @@ public class crossHair : MonoBehaviour
 	{
 		// Centres the texture: on a 1920-wide screen a 32-wide texture starts at x 944. Computed
 		// once, so a later resize leaves it off-centre.
-		position = new Rect((float)(checked(Screen.width - checked(crosshairTexture.width)) / 2), (float)(checked(Screen.height - checked(crosshairTexture.height)) / 2), crosshairTexture.width, crosshairTexture.height);
+		position = new Rect((Screen.width - crosshairTexture.width) / 2, (Screen.height - crosshairTexture.height) / 2, crosshairTexture.width, crosshairTexture.height);
 	}
 
 	public virtual void OnGUI()

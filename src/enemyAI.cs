@@ -121,7 +121,7 @@ public class enemyAI : MonoBehaviour
 		int chance = Random.Range(1, 8);
 		if(chance == 1)
 		{
-			GameObject newGore = (GameObject)Object.Instantiate(gore, transform.position, gore.transform.rotation);
+			Object.Instantiate(gore, transform.position, gore.transform.rotation);
 			// Kills is raised here and through AddKill, so both must stay in step as in AddKill.
 			player.GetComponent<playerManager>().kills = player.GetComponent<playerManager>().kills + 1;
 			player.SendMessage("AddKill");

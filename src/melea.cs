@@ -14,7 +14,7 @@ public class melea : MonoBehaviour
 
 	public virtual void Update()
 	{
-		Ray ray = camera.ScreenPointToRay(new Vector3((float)(Screen.width / 2), (float)(Screen.height / 2), 0f));
+		Ray ray = camera.ScreenPointToRay(new Vector3(Screen.width / 2, Screen.height / 2, 0f));
 		RaycastHit hitInfo = default(RaycastHit);
 		// Runs every frame so bat.Fire always has the latest object within 5 units straight ahead.
 		// targetedObject keeps the last hit when nothing is in reach.

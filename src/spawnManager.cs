@@ -25,7 +25,7 @@ public class spawnManager : MonoBehaviour {
 		int rand1 = Random.Range(0, spawnPoints.Length);
 		int rand2 = Random.Range(0, zombies.Length);
 		
-		GameObject zombieSpawn = (GameObject)Object.Instantiate(zombies[rand2], spawnPoints[rand1].transform.position, spawnPoints[rand1].transform.rotation);
+		Object.Instantiate(zombies[rand2], spawnPoints[rand1].transform.position, spawnPoints[rand1].transform.rotation);
 
 		// The coroutine ends after this wait, so the next spawn time comes from SpawnIncrease
 		// alone.
