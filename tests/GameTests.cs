@@ -2,8 +2,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One test a job of the game, played in the example's scenes.
-public class JobTests
+// One test for each thing the game does, played in the example's scenes.
+public class GameTests
 {
 	[Fact]
 	public void MenuResetsTheScoreAndItsButtonsLoadTheirScenes()
