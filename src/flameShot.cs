@@ -20,9 +20,9 @@ public class flameShot : MonoBehaviour
 		// message.
 		if (other.gameObject.tag == "Zombie")
 		{
-			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(flame, other.transform.position, other.transform.rotation);
+			GameObject newFlame = (GameObject)UnityEngine.Object.Instantiate(flame, other.transform.position, other.transform.rotation);
 			// Parenting makes the flame follow the zombie as it moves.
-			gameObject.transform.parent = other.transform;
+			newFlame.transform.parent = other.transform;
 		}
 		other.SendMessage("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
 	}
